@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class PlayRecord : MonoBehaviour {
+
+    void Update()
+    {
+    }
+}

@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class WindLoop : MonoBehaviour {
+
+	void Start () {
+	
+	}
+	
+	void Update () {
+	
+	}
+}
