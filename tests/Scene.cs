@@ -2,6 +2,8 @@ using System;
 using System.IO;
 using System.Reflection;
 using UnityEngine;
+using UnityEngine.UI;
+using UnityStandardAssets.Characters.FirstPerson;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -47,4 +49,32 @@ public abstract class Scene : IDisposable
     }
 
     protected static AudioClip Clip(float seconds) => AudioClip.Create("clip", (int)(seconds * 1000), 1, 1000, false);
+
+    // The level's player: tagged Player at (0, 1, 0), with its fall markers two units away.
+    protected static NewPlayerHealth Player(bool collider = true)
+    {
+        GameObject player = new GameObject("Player") { tag = "Player" };
+        player.transform.position = new Vector3(0, 1, 0);
+        if (collider) player.AddComponent<BoxCollider>().size = new Vector3(1, 2, 1);
+        player.AddComponent<Rigidbody>();
+        player.AddComponent<FirstPersonController>();
+        NewPlayerHealth health = player.AddComponent<NewPlayerHealth>();
+        health.healthSlider = Add<Slider>("Health Bar");
+        health.playerCam = Add<Animator>("Player Camera");
+        health.frontObj = Marker(0, 2);
+        health.backObj = Marker(0, -2);
+        health.rightObj = Marker(2, 0);
+        health.leftObj = Marker(-2, 0);
+        return health;
+    }
+
+    static GameObject Marker(float x, float z) => new GameObject("Marker") { transform = { position = new Vector3(x, 2, z) } };
+
+    protected static BoxCollider Box(Vector3 position, float size)
+    {
+        BoxCollider box = Add<BoxCollider>("Box");
+        box.transform.position = position;
+        box.size = new Vector3(size, size, size);
+        return box;
+    }
 }
