@@ -38,6 +38,7 @@ public class MenuControl : MonoBehaviour
 	RaycastHit front, back, right, left;
 
 	void Awake () {
+		mControl = this;
 		theSun = sunObject.GetComponent<TheSun>();
 
 		GameObject noteSpeakerObj = GameObject.FindGameObjectWithTag("StoryAudio");

@@ -12,6 +12,11 @@ public class StoryControl : MonoBehaviour {
 	public static StoryControl sControl;
 	public CanvasGroup storyCanvas;
 
+	void Awake()
+	{
+		sControl = this;
+	}
+
 	public void MainStory()
 	{
 		if(GameControl.control.mainQuest == 1)

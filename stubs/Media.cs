@@ -28,6 +28,7 @@ namespace UnityEngine
 
         internal void Advance()
         {
+            if (clip == null) isPlaying = false;
             if (!isPlaying) return;
             time += Time.deltaTime;
             if (time < clip.length) return;
