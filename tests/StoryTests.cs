@@ -152,4 +152,148 @@ public class StoryTests : Scene
         Engine.Step(50);
         Assert.True(pause.menuUI.alpha <= 0);
     }
+
+    Animator scroll;
+    AudioSource speaker;
+    GameControl control;
+
+    // The tagged objects that notes look up, and a note that the player stands beside.
+    T Note<T>(int mainQuest) where T : MonoBehaviour
+    {
+        control = Control();
+        control.mainQuest = mainQuest;
+        scroll = Add<Animator>("Scroll", "ScrollNotes");
+        speaker = Add<AudioSource>("Speaker", "StoryAudio");
+        T note = Add<T>("Note");
+        note.transform.position = new Vector3(0, 10, 0);
+        return note;
+    }
+
+    static void Read(Component note)
+    {
+        Engine.Step();
+        note.gameObject.SendMessage("OnTriggerEnter", null);
+        note.gameObject.SendMessage("OnMouseUpAsButton");
+    }
+
+    [Fact]
+    public void ReadingANoteAdvancesTheQuestsFromOneBelowPlaysItAndMakesThePlayerBusy()
+    {
+        Note note = Note<Note>(1);
+        control.sideQuest2 = 2;
+        control.checkpoint = 3;
+        note.MainStory = 2;
+        note.SideStory1 = 1;
+        note.SideStory2 = 5;
+        note.noteAudio = Clip(10);
+        Read(note);
+        Assert.Equal("2 1 2", string.Join(" ", GameControl.control.mainQuest, GameControl.control.sideQuest1, GameControl.control.sideQuest2));
+        Assert.True(speaker.isPlaying);
+        Assert.Same(note.noteAudio, speaker.clip);
+        Assert.True(scroll.IsSet("Note2"));
+        Assert.Contains("Analytics Story Point2 Checkpoint=3", Log);
+        Assert.True(GameControl.control.busy);
+        Engine.Step(2);
+        Assert.Equal(-20, note.transform.position.y);
+    }
+
+    [Fact]
+    public void ANoteClickedWhileBusyChangesNothing()
+    {
+        Note note = Note<Note>(1);
+        note.MainStory = 2;
+        control.busy = true;
+        Read(note);
+        Assert.Contains("Busy", Log);
+        Assert.Equal(1, GameControl.control.mainQuest);
+        Assert.False(speaker.isPlaying || scroll.IsSet("Note2"));
+    }
+
+    [Fact]
+    public void PassedNotesAreDestroyedAtStart()
+    {
+        Note note = Note<Note>(4);
+        note.MainStory = 4;
+        BadNote bad = Add<BadNote>("Bad Note");
+        bad.MainStory = 3;
+        Note next = Add<Note>("Next Note");
+        next.MainStory = 5;
+        Engine.Step();
+        Assert.False(note || bad);
+        Assert.True(next);
+    }
+
+    [Fact]
+    public void BadNoteMovesTheQuestFromThreeBelowPlaysAndSendsTheBadEnding()
+    {
+        BadNote note = Note<BadNote>(17);
+        note.MainStory = 20;
+        note.noteAudio = Clip(10);
+        Read(note);
+        Assert.Equal(20, GameControl.control.mainQuest);
+        Assert.True(speaker.isPlaying && scroll.IsSet("Note20Bad"));
+        Assert.Contains("Analytics Bad Ending Difficulty=2", Log);
+        Engine.Step();
+        Assert.Equal(-5, note.transform.position.y);
+    }
+
+    [Fact]
+    public void BadNoteOtherwiseKeepsTheQuestAndIsSilentWhileBusy()
+    {
+        BadNote note = Note<BadNote>(18);
+        note.MainStory = 20;
+        note.noteAudio = Clip(10);
+        control.busy = true;
+        Read(note);
+        Assert.Equal(18, GameControl.control.mainQuest);
+        Assert.False(speaker.isPlaying || scroll.IsSet("Note20Bad"));
+        Assert.DoesNotContain("Bad Ending", Log);
+    }
+
+    [Fact]
+    public void GoodEndingNoteThenTheHeadsAnimationEventsEndTheGame()
+    {
+        NoteGoodEnd note = Note<NoteGoodEnd>(19);
+        note.noteAudio = Clip(10);
+        NewPlayerHealth player = Player();
+        Animator head = Add<Animator>("Head");
+        head.transform.parent = player.transform;
+        HeadAnimationActions actions = Add<HeadAnimationActions>(head);
+        AudioSource fall = Add<AudioSource>(head);
+        actions.fallSound = Clip(1);
+        actions.explosion = Clip(2);
+        CanvasGroup menu = Add<CanvasGroup>("Menu", "Menu");
+        Animator fade = Add<Animator>("Fade", "Fade");
+        Read(note);
+        Assert.Equal("0 False False", menu.alpha + " " + menu.interactable + " " + menu.blocksRaycasts);
+        Assert.True(head.IsSet("Good End") && speaker.isPlaying);
+        Assert.Contains("Analytics Good Ending Difficulty=2", Log);
+        Assert.Equal(-5, note.transform.position.y);
+        Assert.Same(actions.fallSound, fall.clip);
+
+        head.gameObject.SendMessage("ReadyExplosion");
+        head.gameObject.SendMessage("Explosion");
+        Assert.True(fall.isPlaying);
+        Assert.Same(actions.explosion, fall.clip);
+        Assert.Contains(Engine.objects, o => o.name == "Explosion(Clone)");
+        head.gameObject.SendMessage("BlackOut");
+        Assert.True(fade.IsSet("BlackOut"));
+        Engine.Step(100);
+        head.gameObject.SendMessage("FallSound");
+        Assert.True(fall.isPlaying);
+        head.gameObject.SendMessage("TheEnd");
+        Engine.Step();
+        Assert.Equal("GoodEnd", Application.loadedLevelName);
+    }
+
+    [Fact]
+    public void FinalEndingLeavesOnlyDone()
+    {
+        FinalDeath death = Add<FinalDeath>();
+        death.head = Add<Animator>("Head");
+        death.head.SetTrigger("Die");
+        death.gameObject.SendMessage("FinalEnding");
+        Assert.False(death.head.IsSet("Die"));
+        Assert.True(death.head.IsSet("Done"));
+    }
 }
