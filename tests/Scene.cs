@@ -77,4 +77,11 @@ public abstract class Scene : IDisposable
         box.size = new Vector3(size, size, size);
         return box;
     }
+
+    protected static void Near(Vector3 expected, Vector3 actual)
+    {
+        Assert.Equal(expected.x, actual.x, 3);
+        Assert.Equal(expected.y, actual.y, 3);
+        Assert.Equal(expected.z, actual.z, 3);
+    }
 }
