@@ -191,15 +191,25 @@ public class MenuTests : Scene
     public void RestarterReloadsTheSceneForThePlayerOnly()
     {
         int builds = 0;
-        Engine.Register("Desert", () => { builds++; Add<Restarter>("Restarter"); });
+        GameObject restarter = null;
+        Engine.Register("Desert", () => { builds++; restarter = Add<Restarter>("Restarter").gameObject; });
         Application.LoadLevel("Desert");
         Engine.Step(2);
-        GameObject restarter = GameObject.FindGameObjectWithTag("Untagged");
         restarter.SendMessage("OnTriggerEnter2D", Add<Collider2D>("Rock", "Rock"));
         Engine.Step();
         Assert.Equal(1, builds);
         restarter.SendMessage("OnTriggerEnter2D", Add<Collider2D>("Player", "Player"));
         Engine.Step();
         Assert.Equal(2, builds);
+    }
+
+    [Fact]
+    public void TheStartPlaysANewGameIntoTheSunAndToTheOasis()
+    {
+        Program.Main();
+        Assert.Contains("Scene: Desert, loaded after 3 s", Log);
+        Assert.Contains("Health after 5 s in the sun: 5360", Log);
+        Assert.Contains("Health after drinking at the oasis: 5400\nCheckpoint: 1", Log.Replace("\r", ""));
+        Assert.Contains("\"checkpoint\":1", File.ReadAllText(SavePath));
     }
 }
