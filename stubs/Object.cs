@@ -87,8 +87,6 @@ namespace UnityEngine
             if (c is MonoBehaviour b && Engine.objects.Contains(this)) Engine.behaviours.Add(b);
         }
 
-        internal bool InScene => Engine.objects.Contains(this);
-
         public T AddComponent<T>() where T : Component => (T)AddComponent(typeof(T));
 
         Component AddComponent(Type type)
