@@ -29,6 +29,7 @@ public class TheSun : MonoBehaviour {
 		layerMaskCollider = ~layerMaskCollider;
 		oneInSight = false;
 		bothInSight = false;
+		noneInSight = false;
 
 		//follow the player at a slight offset
 		Vector3 followPlayer = player.transform.position + new Vector3 (150f, 186f, 97f);

@@ -36,10 +36,15 @@ public class PlayerTests : Scene
     public void SunDoesNoDamageWithoutALineOrOnceHealthIsGone()
     {
         Control();
-        NewPlayerHealth player = Player(collider: false);
+        NewPlayerHealth player = Player();
         Sun(player.gameObject);
+        BoxCollider shade = Box(new Vector3(3, 4.7f, 1.94f), 3);
         Engine.Step(60);
-        Assert.Equal(5400, player.currentHealth);
+        Assert.Equal(5399, player.currentHealth);
+        Object.Destroy(shade.gameObject);
+        player.gameObject.layer = 17;
+        Engine.Step(150);
+        Assert.Equal(5399, player.currentHealth);
         Assert.Contains("no connection", Log);
         NewPlayerHealth burnt = Player();
         Sun(burnt.gameObject);
