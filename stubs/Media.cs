@@ -17,18 +17,25 @@ namespace UnityEngine
         public AudioClip clip;
         public float time;
         public bool isPlaying { get; private set; }
+        bool paused;
 
+        // From 0, or on from where Pause left the clip.
         public void Play()
         {
-            time = 0;
+            if (!paused) time = 0;
+            paused = false;
             isPlaying = clip != null;
         }
 
-        public void Pause() => isPlaying = false;
+        public void Pause()
+        {
+            paused |= isPlaying;
+            isPlaying = false;
+        }
 
         internal void Advance()
         {
-            if (clip == null) isPlaying = false;
+            if (clip == null) isPlaying = paused = false;
             if (!isPlaying) return;
             time += Time.deltaTime;
             if (time < clip.length) return;

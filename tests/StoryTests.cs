@@ -91,6 +91,7 @@ public class StoryTests : Scene
     {
         MenuButton button = PauseMenu(foundMap);
         TheSun sun = pause.sunObject.GetComponent<TheSun>();
+        Engine.Step(50);
         button.gameObject.SendMessage("OnMouseUpAsButton");
         Assert.False(pause.firstPersonController.moveButtonDown);
         Assert.False(pause.menuButton.interactable || pause.walkButton.interactable || pause.movePad.interactable || pause.rotePad.interactable);
@@ -122,7 +123,9 @@ public class StoryTests : Scene
         Assert.Equal(RigidbodyConstraints.None, pause.player.GetComponent<Rigidbody>().constraints);
         Assert.True(pause.damageImage.enabled && pause.storyAudio.isPlaying);
         Assert.Equal(1, pause.notes.speed);
-        Engine.Step(50);
+        Engine.Step(6);
+        Assert.InRange(pause.storyAudio.time, 1.1f, 1.2f);
+        Engine.Step(44);
         Assert.True(pause.menuButton.alpha >= 1);
         Assert.True(pause.mapButton.alpha >= 1);
     }
