@@ -9,7 +9,7 @@ public class AidTests : Scene
         StoryTriggers triggers = Add<StoryTriggers>();
         Engine.Run(150);
         triggers.gameObject.SendMessage("OnMouseDown");
-        Assert.EndsWith("Minutes Survived\n2\n", Log.Replace("\r", ""));
+        Assert.EndsWith("Minutes Survived\n2\n", Log);
     }
 
     [Fact]
@@ -25,7 +25,7 @@ public class AidTests : Scene
         Box(new Vector3(-1.5f, 1, 0), 1).gameObject.layer = 3;
         Box(new Vector3(0, 1, -1.5f), 1).gameObject.layer = 1;
         Engine.Step();
-        Assert.Equal("Wall\nnothing in back\nnothing to right\nBox\n", Log.Replace("\r", ""));
+        Assert.Equal("Wall\nnothing in back\nnothing to right\nBox\n", Log);
     }
 
     [Fact]
@@ -35,7 +35,7 @@ public class AidTests : Scene
         Engine.Step();
         button.gameObject.SendMessage("OnMouseUpAsButton");
         button.gameObject.SendMessage("OnMouseUpAsButton");
-        Assert.Equal("movebuttondown true\nmovebuttondown false\n", Log.Replace("\r", ""));
+        Assert.Equal("movebuttondown true\nmovebuttondown false\n", Log);
     }
 
     [Fact]

@@ -209,7 +209,7 @@ public class MenuTests : Scene
         Program.Main();
         Assert.Contains("Scene: Desert, loaded after 3 s", Log);
         Assert.Contains("Health after 5 s in the sun: 5360", Log);
-        Assert.Contains("Health after drinking at the oasis: 5400\nCheckpoint: 1", Log.Replace("\r", ""));
+        Assert.Contains("Health after drinking at the oasis: 5400\nCheckpoint: 1", Log);
         Assert.Contains("\"checkpoint\":1", File.ReadAllText(SavePath));
     }
 }

@@ -26,7 +26,8 @@ public abstract class Scene : IDisposable
 
     public void Dispose() => Console.SetOut(console);
 
-    protected string Log => log.ToString();
+    // What the scripts logged, with line ends as "\n" on every system.
+    protected string Log => log.ToString().Replace("\r", "");
 
     protected static T Add<T>(string name = "Object", string tag = "Untagged") where T : Component =>
         new GameObject(name) { tag = tag }.AddComponent<T>();
