@@ -5,8 +5,6 @@ using Xunit;
 
 public class PhysicsTests : Scene
 {
-    const BindingFlags All = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
-
     // A component on a kinematic body turned so that its local z is the world's x.
     static Component Body(Type type, float mass = 1)
     {

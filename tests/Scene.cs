@@ -34,8 +34,10 @@ public abstract class Scene : IDisposable
 
     protected static T Add<T>(Component on) where T : Component => on.gameObject.AddComponent<T>();
 
-    static FieldInfo Field(object o, string field) =>
-        o.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+    // Every instance member, private or not.
+    protected const BindingFlags All = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
+
+    static FieldInfo Field(object o, string field) => o.GetType().GetField(field, All);
 
     // Fills a field as the editor's inspector would, private or not.
     protected static void Set(object o, string field, object value) => Field(o, field).SetValue(o, value);
