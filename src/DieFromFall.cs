@@ -14,11 +14,14 @@ public class DieFromFall : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Any collider entering this trigger, whatever its tag, sets health to zero.
+	/// Only a collider tagged Player entering this trigger sets health to zero.
 	/// </summary>
 	void OnTriggerEnter (Collider Player)
 	{
-		playerHead.SetTrigger("Forwards");
-		playerHealth.currentHealth = 0;
+		if(Player.tag == "Player")
+		{
+			playerHead.SetTrigger("Forwards");
+			playerHealth.currentHealth = 0;
+		}
 	}
 }

@@ -226,6 +226,9 @@ public class PlayerTests : Scene
         DieFromFall drop = Add<DieFromFall>("Drop");
         Engine.Step();
         drop.gameObject.SendMessage("OnTriggerEnter", Add<BoxCollider>("Rock"));
+        Assert.False(head.IsSet("Forwards"));
+        Assert.Equal(5400, player.currentHealth);
+        drop.gameObject.SendMessage("OnTriggerEnter", player.GetComponent<Collider>());
         Assert.True(head.IsSet("Forwards"));
         Assert.Equal(0, player.currentHealth);
     }
