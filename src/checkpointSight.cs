@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class checkpointSight : MonoBehaviour {
 
-	public GameObject[] Group = new GameObject[14];
+	public GameObject[] Group = new GameObject[16];
 	// Use this for initialization
 	void Start ()
 	{

@@ -165,8 +165,7 @@ public class WorldTests : Scene
         for (int i = 0; i < 16; i++) notes.notes[i] = new Material(null);
         for (int i = 0; i < 15; i++) overlay.overlay[i] = notes.notes[i];
         checkpointSight sight = Add<checkpointSight>();
-        sight.Group = new GameObject[16];
-        for (int i = 0; i < 16; i++) sight.Group[i] = new GameObject("Marker") { transform = { position = new Vector3(1, 1, 1) } };
+        for (int i = 0; i < sight.Group.Length; i++) sight.Group[i] = new GameObject("Marker") { transform = { position = new Vector3(1, 1, 1) } };
         Engine.Step();
         Assert.Same(overlay.overlay[3], overlay.map.material);
         Assert.Same(notes.notes[3], notes.notePlane.material);
@@ -176,6 +175,9 @@ public class WorldTests : Scene
         Engine.Step();
         Assert.Same(overlay.overlay[3], overlay.map.material);
         Assert.Same(notes.notes[0], notes.notePlane.material);
+        control.mainQuest = 15;
+        Engine.Step();
+        Assert.All(sight.Group, m => Assert.Equal("(0, 0, 0)", m.transform.position.ToString()));
     }
 
     [Fact]
