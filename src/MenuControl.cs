@@ -167,6 +167,8 @@ public class MenuControl : MonoBehaviour
 
 	public void Menu()
 	{
+		// A Pausing or Unpausing still waiting from the last press would undo this one.
+		StopAllCoroutines();
 		// A second call takes the unpause path and returns early.
 		if(menu)
 		{

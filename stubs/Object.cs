@@ -157,6 +157,8 @@ namespace UnityEngine
             Engine.Resume(new Engine.Routine { owner = this, body = routine });
         }
 
+        public void StopAllCoroutines() => Engine.Stop(this);
+
         public static void print(object message) => Debug.Log(message);
     }
 

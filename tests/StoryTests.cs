@@ -131,6 +131,23 @@ public class StoryTests : Scene
     }
 
     [Fact]
+    public void PressingAgainBeforeTheDelayEndsCancelsTheEarlierPress()
+    {
+        MenuButton button = PauseMenu(false);
+        TheSun sun = pause.sunObject.GetComponent<TheSun>();
+        button.gameObject.SendMessage("OnMouseUpAsButton");
+        Engine.Step(100);
+        button.gameObject.SendMessage("OnMouseUpAsButton");
+        Engine.Step(100);
+        Assert.False(pause.menuCanvas.interactable || pause.menuCanvas.blocksRaycasts);
+        button.gameObject.SendMessage("OnMouseUpAsButton");
+        Engine.Step(100);
+        Assert.False(pause.menuButton.interactable || pause.storyAudio.isPlaying);
+        Assert.Equal(0, sun.SightDamage + sun.HalfDamage + sun.BlindDamage);
+        Assert.Equal(RigidbodyConstraints.FreezeAll, pause.player.GetComponent<Rigidbody>().constraints);
+    }
+
+    [Fact]
     public void BusyClearsWhenTheNoteSpeakersClipEnds()
     {
         PauseMenu(false);
