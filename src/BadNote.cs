@@ -40,12 +40,12 @@ public class BadNote : MonoBehaviour
 
 	void OnTriggerEnter (Collider player)
 	{
-		closeEnough = true;
+		if(player.tag == "Player") closeEnough = true;
 	}
 
 	void OnTriggerExit (Collider player)
 	{
-		closeEnough = false;
+		if(player.tag == "Player") closeEnough = false;
 	}
 
 

@@ -41,13 +41,12 @@ public class Note : MonoBehaviour
 
     private void OnTriggerEnter(Collider player)
     {
-        // Any collider entering the trigger sets this, not only the player.
-        closeEnough = true;            // If the player has entered the note's collider, the player can read the note.
+        if (player.tag == "Player") closeEnough = true;            // If the player has entered the note's collider, the player can read the note.
     }
 
     void OnTriggerExit(Collider player)
     {
-        closeEnough = false;           // If the player has exited the note's collider, the player can no longer read the note.
+        if (player.tag == "Player") closeEnough = false;           // If the player has exited the note's collider, the player can no longer read the note.
     }
 
     void OnMouseUpAsButton()

@@ -60,15 +60,15 @@ public class NoteGoodEnd : MonoBehaviour
     }
 
     /// <summary>
-    /// Any collider entering the trigger sets this, not only the player.
+    /// Only a collider tagged Player entering the trigger sets this.
     /// </summary>
     private void OnTriggerEnter(Collider player)
     {
-        closeEnough = true;            // If the player has entered the note's collider, the player can read the note.
+        if (player.tag == "Player") closeEnough = true;            // If the player has entered the note's collider, the player can read the note.
     }
 
     void OnTriggerExit(Collider player)
     {
-        closeEnough = false;           // If the player has exited the note's collider, the player can no longer read the note.    
+        if (player.tag == "Player") closeEnough = false;           // If the player has exited the note's collider, the player can no longer read the note.    
     }
 }

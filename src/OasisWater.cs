@@ -23,13 +23,13 @@ public class OasisWater : MonoBehaviour
     void OnTriggerEnter(Collider player)
     {
         // If the player is close, allow the player to drink from the oasis.
-        canDrink = true;
+        if (player.tag == "Player") canDrink = true;
     }
 
     void OnTriggerExit(Collider player)
     {
         // If the player is not close, do not allow the player to drink from the oasis.
-        canDrink = false;
+        if (player.tag == "Player") canDrink = false;
     }
 
     void OnMouseUpAsButton()

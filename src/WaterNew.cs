@@ -23,12 +23,12 @@ public class WaterNew : MonoBehaviour {
 
 	void OnTriggerEnter (Collider player)
 	{
-		canDrink = true;	
+		if(player.tag == "Player") canDrink = true;	
 	}
 
 	void OnTriggerExit (Collider player)
 	{
-		canDrink = false;
+		if(player.tag == "Player") canDrink = false;
 	}
 
 	void OnMouseUpAsButton()

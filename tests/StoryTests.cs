@@ -192,7 +192,7 @@ public class StoryTests : Scene
     static void Read(Component note)
     {
         Engine.Step();
-        note.gameObject.SendMessage("OnTriggerEnter", null);
+        note.gameObject.SendMessage("OnTriggerEnter", Add<BoxCollider>("Player", "Player"));
         note.gameObject.SendMessage("OnMouseUpAsButton");
     }
 
